@@ -24,13 +24,13 @@ public class ResponseEnvelope
 	public bool IsLoaded { get; internal set; }
 
 	/// <summary>
-	/// This always returns null, so every caller has to check for null before using the result.
+	/// This returns one empty envelope, made on first use, the same one at every call.
 	/// </summary>
 	public static ResponseEnvelope Default
 	{
 		get
 		{
-			return null;
+			return defaultInstance ?? (defaultInstance = new ResponseEnvelope());
 		}
 	}
 
@@ -39,15 +39,28 @@ public class ResponseEnvelope
 	/// </summary>
 	public T GetValue<T>(string key, [Optional] T defaultValue)
 	{
-		return default(T);
+		return Metadata != null && Metadata.TryGetValue(key, out JToken token) ? token.ToObject<T>() : defaultValue;
 	}
 
 	/// <summary>
-	/// This returns null for any input, so callers must not dereference the result without a check.
+	/// This reads the envelope's values from the keys of the same names, and returns null for null json.
 	/// </summary>
 	internal static ResponseEnvelope Parse(string name, JObject json)
 	{
-		return null;
+		if (json == null)
+		{
+			return null;
+		}
+		return new ResponseEnvelope
+		{
+			Label = name,
+			Metadata = json["Metadata"]?.ToObject<Dictionary<string, JToken>>(),
+			Summary = json.Value<string>("Summary"),
+			Records = json["Records"]?.ToObject<List<Dictionary<string, string>>>(),
+			Names = json["Names"]?.ToObject<List<string>>(),
+			IsActive = json.Value<bool>("IsActive"),
+			IsLoaded = json.Value<bool>("IsLoaded")
+		};
 	}
 }
 
@@ -66,13 +79,20 @@ public class RequestContext
 
 	public List<Dictionary<string, string>> Items { get; }
 
+	private RequestContext(bool isSuccess, string caption, List<Dictionary<string, string>> items)
+	{
+		IsSuccess = isSuccess;
+		Caption = caption;
+		Items = items;
+	}
+
 	/// <summary>
-	/// This returns null, so code that reads IsSuccess or Items from the result needs a null check
+	/// This reads IsSuccess and Items from the json's keys; null json gives null, so check for null
 	/// first.
 	/// </summary>
 	internal static RequestContext Build(string caption, JObject json)
 	{
-		return null;
+		return json == null ? null : new RequestContext(json.Value<bool>("IsSuccess"), caption, json["Items"]?.ToObject<List<Dictionary<string, string>>>());
 	}
 }
 
@@ -109,14 +129,23 @@ public class UserProfile
 
 	internal Dictionary<string, string> Tags;
 
+	private string userName;
+	private string password;
+	private string email;
+	private string address;
+	private string phoneNumber;
+	private string city;
+	private string country;
+
 	public string UserName
 	{
 		get
 		{
-			return null;
+			return userName;
 		}
 		set
 		{
+			userName = value;
 		}
 	}
 
@@ -124,10 +153,11 @@ public class UserProfile
 	{
 		get
 		{
-			return null;
+			return password;
 		}
 		set
 		{
+			password = value;
 		}
 	}
 
@@ -135,10 +165,11 @@ public class UserProfile
 	{
 		get
 		{
-			return null;
+			return email;
 		}
 		set
 		{
+			email = value;
 		}
 	}
 
@@ -146,10 +177,11 @@ public class UserProfile
 	{
 		get
 		{
-			return null;
+			return address;
 		}
 		set
 		{
+			address = value;
 		}
 	}
 
@@ -157,10 +189,11 @@ public class UserProfile
 	{
 		get
 		{
-			return null;
+			return phoneNumber;
 		}
 		set
 		{
+			phoneNumber = value;
 		}
 	}
 
@@ -168,10 +201,11 @@ public class UserProfile
 	{
 		get
 		{
-			return null;
+			return city;
 		}
 		set
 		{
+			city = value;
 		}
 	}
 
@@ -179,10 +213,11 @@ public class UserProfile
 	{
 		get
 		{
-			return null;
+			return country;
 		}
 		set
 		{
+			country = value;
 		}
 	}
 
@@ -193,7 +228,7 @@ public class UserProfile
 	{
 		get
 		{
-			return null;
+			return Attributes;
 		}
 	}
 
@@ -201,7 +236,16 @@ public class UserProfile
 	{
 		get
 		{
-			return null;
+			return new Dictionary<string, object>
+			{
+				{ "UserName", UserName },
+				{ "Password", Password },
+				{ "Email", Email },
+				{ "Address", Address },
+				{ "PhoneNumber", PhoneNumber },
+				{ "City", City },
+				{ "Country", Country },
+			};
 		}
 	}
 
@@ -209,28 +253,47 @@ public class UserProfile
 	{
 		get
 		{
-			return null;
+			return Headers;
 		}
 	}
 
 	public void SetAttribute(string key, object value)
 	{
+		(Attributes ?? (Attributes = new Dictionary<string, object>()))[key] = value;
 	}
 
 	public void AddHeader(string name, string value)
 	{
+		(Headers ?? (Headers = new Dictionary<string, string>()))[name] = value;
 	}
 
 	internal UserProfile Clone()
 	{
-		return null;
+		UserProfile copy = (UserProfile)MemberwiseClone();
+		copy.Headers = Copy(Headers);
+		copy.Attributes = Copy(Attributes);
+		copy.Settings = Copy(Settings);
+		copy.Preferences = Copy(Preferences);
+		copy.Tags = Copy(Tags);
+		return copy;
+	}
+
+	private static Dictionary<TKey, TValue> Copy<TKey, TValue>(Dictionary<TKey, TValue> source)
+	{
+		return source == null ? null : new Dictionary<TKey, TValue>(source);
 	}
 
 	/// <summary>
-	/// The returned payload can be null, whether full is true or false.
+	/// The payload holds Properties; when full is true, also ExtraValues and Labels under those names.
 	/// </summary>
 	internal Dictionary<string, object> BuildPayload(bool full)
 	{
-		return null;
+		Dictionary<string, object> payload = Properties;
+		if (full)
+		{
+			payload["ExtraValues"] = ExtraValues;
+			payload["Labels"] = Labels;
+		}
+		return payload;
 	}
 }
