@@ -244,7 +244,7 @@ public class UserProfile
 				{ "Address", Address },
 				{ "PhoneNumber", PhoneNumber },
 				{ "City", City },
-				{ "Country", Country },
+				{ "Country", Country }
 			};
 		}
 	}
